@@ -22,6 +22,7 @@ namespace Attribute_Plus
             User_Functions.User_Handler.WriteLine($"Operating on attribute : {Attribute}");
 
             var success = User_Functions.User_Handler.TrySelectEntities("Please select blocks to update : ", filter, kwsHandler, out ids);
+            Attribute = Properties.Settings.Default.Attribute;
 
             // Short-circuiting keeps Count from running on a null array.
             if(!(success && ids != null) || ids.Count() == 0)
