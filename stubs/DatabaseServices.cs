@@ -4,7 +4,7 @@ namespace Autodesk.AutoCAD.DatabaseServices;
 
 public static class HostApplicationServices { public static Database WorkingDatabase { get; } = new(); }
 public class TransactionManager { public Transaction StartTransaction() => new(); }
-public enum OpenMode { ForRead, ForWrite }
+public enum OpenMode { ForWrite }
 public struct ObjectId { internal DBObject Object; }
 public class DBObject { public ObjectId ObjectId => new() { Object = this }; }
 
