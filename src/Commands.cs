@@ -13,7 +13,6 @@ namespace Attribute_Plus
         [CommandMethod("ATTPLUS")]
         public void cmdHello()
         {
-            Database db = Autodesk.AutoCAD.DatabaseServices.HostApplicationServices.WorkingDatabase;
             ObjectId[] ids;
             HashSet<string> filter = new HashSet<string> { "Attribute" };
 
