@@ -14,13 +14,13 @@ namespace Attribute_Plus
         public void cmdHello()
         {
             ObjectId[] ids;
-            HashSet<string> filter = new HashSet<string> { "Attribute" };
+            HashSet<string> keywords = new HashSet<string> { "Attribute" };
 
             string Attribute = Properties.Settings.Default.Attribute;
 
             User_Functions.User_Handler.WriteLine($"Operating on attribute : {Attribute}");
 
-            var success = User_Functions.User_Handler.TrySelectEntities("Please select blocks to update : ", filter, kwsHandler, out ids);
+            var success = User_Functions.User_Handler.TrySelectEntities("Please select blocks to update : ", keywords, kwsHandler, out ids);
             Attribute = Properties.Settings.Default.Attribute;
 
             // Short-circuiting keeps Count from running on a null array.

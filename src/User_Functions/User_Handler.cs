@@ -13,10 +13,10 @@ namespace Attribute_Plus.User_Functions
 
         public static void WriteLine(string message) => Editor.WriteMessage("\n" + message);
 
-        public static bool TrySelectEntities(string message, HashSet<string> filter, Action<string> kwsHandler, out ObjectId[] ids)
+        public static bool TrySelectEntities(string message, HashSet<string> keywords, Action<string> kwsHandler, out ObjectId[] ids)
         {
-            var options = new PromptSelectionOptions { MessageForAdding = $"\n{message}[{string.Join("/", filter)}] " };
-            foreach (var keyword in filter)
+            var options = new PromptSelectionOptions { MessageForAdding = $"\n{message}[{string.Join("/", keywords)}] " };
+            foreach (var keyword in keywords)
                 options.Keywords.Add(keyword);
             options.KeywordInput += (sender, e) => kwsHandler(e.Input);
             var result = Editor.GetSelection(options);
