@@ -14,7 +14,7 @@ for (var i = 0; i < 4; i++)
     HostApplicationServices.WorkingDatabase.Entities.Add(block);
 }
 
-new Attribute_Plus.Commands().cmdHello();
+new Attribute_Plus.Commands().cmdAttPlus();
 
 Console.WriteLine();
 for (var i = 0; i < 4; i++)

@@ -11,7 +11,7 @@ namespace Attribute_Plus
     public class Commands
     {
         [CommandMethod("ATTPLUS")]
-        public void cmdHello()
+        public void cmdAttPlus()
         {
             ObjectId[] ids;
             HashSet<string> keywords = new HashSet<string> { "Attribute" };
